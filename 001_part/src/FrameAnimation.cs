@@ -4,6 +4,16 @@ using UnityEngine;
 [Serializable]
 public partial class FrameAnimation : MonoBehaviour
 {
+	public int rowCount;
+	public int colCount;
+	public float fps;
+	public bool isLoop;
+	bool isEnd;
+	float curTime;
+	float lastTime;
+	int curCol;
+	int curRow;
+
 	public FrameAnimation()
 	{
 		rowCount = 1;
