@@ -17,6 +17,18 @@ public static partial class Scenes
 	static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>
 	{
 		{ "RenZhiShouYe", Home },
+		{ "parentCenter", ParentCenter },
+		{ "GameMenu", GameMenuScene },
+		{ "Untitled", Untitled },
+		{ "pattern1", () => Pattern(1) }, { "pattern2", () => Pattern(2) }, { "pattern3", () => Pattern(3) },
+		{ "pattern4", () => Pattern(4) }, { "pattern5", () => Pattern(5) }, { "pattern6", () => Pattern(6) },
+		{ "fishnet", Fishnet },
+		{ "aquarium", Aquarium },
+		{ "pearls", Pearls },
+		{ "S2", BubbleCount }, { "s2", BubbleCount },
+		{ "S8_scene", Shells8 }, { "shells4", Shells4 },
+		{ "puzzle", Puzzle },
+		{ "inventory", Inventory },
 	};
 
 	public static string NameOf(object level)
@@ -102,15 +114,34 @@ public static partial class Scenes
 
 	public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
-	// ---- RenZhiShouYe: the home scene ----
+	// ---- parentCenter: about and communication tabs ----
 
-	static void Home()
+	static void ParentCenter()
 	{
 		GameObject root = UiRoot();
-		GameObject creature = Add(root, "frameCreature", 600, -400);
-		creature.AddComponent<MeshRenderer>();
-		FrameAnimation frames = creature.AddComponent<FrameAnimation>();
-		frames.colCount = 3;
-		frames.rowCount = 2;
+		UITexture about = Widget<UITexture>(root, "about", 0, -60, 1600, 900, 5);
+		UITexture communication = Widget<UITexture>(root, "communication", 0, -60, 1600, 900, 3);
+		string[] buttons = { "aboutButton", "communicationButton", "backButton" };
+		for (int tag = 0; tag < 3; tag++)
+		{
+			parentCenter button = Button(root, buttons[tag], -600 + 600 * tag, 520, 300, 140, 10).AddComponent<parentCenter>();
+			button.in_ButtonTag = tag;
+			button.gobj_about = about.gameObject;
+			button.gobj_communication = communication.gameObject;
+		}
+	}
+
+	// ---- GameMenu: the game menu and its start button ----
+
+	static void GameMenuScene()
+	{
+		GameObject root = UiRoot();
+		GameMenu menu = Add(root, "GameMenu").AddComponent<GameMenu>();
+		menu.goToS1Btn = Button(root, "S1Button", -600, 200, 300, 300);
+		menu.goToS2Btn = Button(root, "S2Button", -200, 200, 300, 300);
+		menu.goToS4Btn = Button(root, "S4Button", 200, 200, 300, 300);
+		menu.goToS8Btn = Button(root, "S8Button", 600, 200, 300, 300);
+		GameController controller = Add(root, "GameController").AddComponent<GameController>();
+		controller._startBtn = Button(root, "startButton", 0, -350, 400, 200);
 	}
 }

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public static partial class Scenes
+{
+	// ---- aquarium: the tray and the aquarium ----
+
+	static void Aquarium()
+	{
+		UiRoot();
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public static partial class Scenes
+{
+	// ---- pearls: count the fish, pick the bubble ----
+
+	static void Pearls()
+	{
+		UiRoot();
+	}
+}

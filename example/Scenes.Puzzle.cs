@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public static partial class Scenes
+{
+	// ---- puzzle: jigsaw boards ----
+
+	static void Puzzle()
+	{
+		UiRoot();
+	}
+}

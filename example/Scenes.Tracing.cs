@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public static partial class Scenes
+{
+	// ---- Untitled: shape tracing ----
+
+	static void Untitled()
+	{
+		UiRoot();
+	}
+}
