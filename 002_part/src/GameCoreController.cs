@@ -177,7 +177,6 @@ public class GameCoreController : MonoBehaviour {
 				gameStatue = GAMESTATUE.handTrace;
 
 			}
-		}
 
 		//auto trance finished
 		if(circleFg.fillAmount ==1.0f && gameStatue == GAMESTATUE.handTrace){
@@ -186,6 +185,7 @@ public class GameCoreController : MonoBehaviour {
 			circleBlink.SetActive(true);
 			// Started by name, so a renamed coroutine fails only at run time.
 			StartCoroutine("MoveToAction");
+		}
 		}
 
 		//if player action
