@@ -150,9 +150,10 @@ public class S8GameController : MonoBehaviour {
 				_lightList.Clear();
 				DoChangeColor();
 			}else{
-				// Otherwise the colour falls back to the single colour of the entry at index 1.
-				// This expects at least two entries in the list here.
-				DoSigleCheckColor(_lightList[1]); 
+				// Otherwise the closed shell leaves the list and the colour falls back to the single
+				// colour of the shell still open.
+				_lightList.RemoveAll(o => o == _object);
+				DoSigleCheckColor(_lightList[0]); 
 				DoChangeColor();
 			}
 			DoChangeColor();
