@@ -1,0 +1,41 @@
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class S2Tests : SceneTest
+{
+	[Fact]
+	public void OnlyTheBubbleWithTheTargetCountStartsTheCurtainAndLoadsOrderScene()
+	{
+		Load("S2");
+		Engine.Frame();
+		int target = int.Parse(Regex.Match(output.ToString(), @"select value is -+:(\d+)").Groups[1].Value);
+		string[] names = { "paopaoSprite", "midPaoSprite", "rightPaoSprite" };
+		int[][] kinds = { new[] { 4, 9, 7 }, new[] { 10, 6 }, new[] { 5, 8 } };
+		GameObject right = null;
+		for (int i = 0; i < 3; i++)
+		{
+			GameObject pao = Find(names[i]);
+			int count = pao.GetComponent<PaoEntity>().GetFishCount();
+			Assert.Contains(count, kinds[i]);
+			Assert.Equal(count + 1, pao.transform.childCount);
+			if (count == target) right = pao;
+		}
+		Transform curtain = Find("_guochang").transform;
+		foreach (string name in names)
+		{
+			GameObject pao = Find(name);
+			if (pao == right) continue;
+			Engine.Tap(pao);
+			Assert.False(pao.transform.FindChild("s2_pao_Sprite").GetComponent<tk2dSpriteAnimator>().Playing);
+			Assert.Equal(0f, curtain.localScale.y);
+		}
+		Engine.Tap(right);
+		Assert.True(right.transform.FindChild("s2_pao_Sprite").GetComponent<tk2dSpriteAnimator>().Playing);
+		Engine.Wait(4);
+		Assert.Null(Engine.levelRequest);
+		Engine.Wait(0.3f);
+		Assert.Equal("OrderScene", Engine.levelRequest);
+	}
+
+}
