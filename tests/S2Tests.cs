@@ -37,5 +37,4 @@ public class S2Tests : SceneTest
 		Engine.Wait(0.3f);
 		Assert.Equal("OrderScene", Engine.levelRequest);
 	}
-
 }

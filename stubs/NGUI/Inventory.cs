@@ -7,7 +7,7 @@ using UnityEngine;
 [System.Serializable]
 public class InvBaseItem
 {
-	public enum Slot { None, Weapon, Shield, Body, Shoulders, Bracers, Boots, Trinket, _LastDoNotUse }
+	public enum Slot { None, Weapon, Shield, Body }
 
 	public int id16;
 	public string name;
@@ -25,16 +25,10 @@ public class InvGameItem
 
 	public Quality quality = Quality.Sturdy;
 	public int itemLevel = 1;
-	readonly int mBaseItemID;
 	readonly InvBaseItem mBaseItem;
 
-	public InvGameItem(int id, InvBaseItem bi)
-	{
-		mBaseItemID = id;
-		mBaseItem = bi;
-	}
+	public InvGameItem(int id, InvBaseItem bi) { mBaseItem = bi; }
 
-	public int baseItemID { get { return mBaseItemID; } }
 	public InvBaseItem baseItem { get { return mBaseItem; } }
 	public string name { get { return mBaseItem == null ? null : quality + " " + mBaseItem.name + " (level " + itemLevel + ")"; } }
 }
