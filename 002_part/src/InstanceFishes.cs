@@ -189,6 +189,7 @@ public class InstanceFishes:MonoBehaviour
 						int currenIndex = Random.Range (0, Count);
 						newList.Add (SList [currenIndex]);
 						SList [currenIndex] = SList [Count - 1];
+						SList [Count - 1] = newList [i];
 						Count--;
 				}
 				return newList;
