@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -37,5 +38,86 @@ public class HomeTests : SceneTest
 		List<Vector2> last = Offsets(material, 8);
 		Assert.Equal(new Vector2(2f / 3, 0.5f), last[last.Count - 1]);
 		Assert.True(last.Count <= 7);
+	}
+
+	[Fact]
+	public void BubbleButtonPressLoadsItsLevelAndMoreAppsAsksTheActivity()
+	{
+		Load("RenZhiShouYe");
+		Vector2 p = Engine.ScreenPointOf(Find("bubbleButton4"));
+		Engine.Press(p.x, p.y);
+		Assert.Equal("parentCenter", Engine.levelRequest);
+
+		Load("RenZhiShouYe");
+		Engine.Tap(Find("bubbleButton10"));
+		Assert.Contains("UnityPlayerNativeActivity.CallStatic sendMSG_ShowMoreApp()", output.ToString());
+		Assert.Null(Engine.levelRequest);
+	}
+
+	[Fact]
+	public void BackAndHomeKeysAskForTheExitDialog()
+	{
+		Load("RenZhiShouYe");
+		Engine.Key(KeyCode.Escape);
+		Engine.Key(KeyCode.Home);
+		Assert.Equal(2, output.ToString().Split("CallStatic showExitDialog(test)").Length - 1);
+	}
+
+	[Fact]
+	public void BubblesRiseGrowFadeAndGoWhileTheCuttlefishChainsItsDrifts()
+	{
+		Load("RenZhiShouYe");
+		HashSet<GameObject> seen = new HashSet<GameObject>();
+		Dictionary<GameObject, Vector3> first = new Dictionary<GameObject, Vector3>();
+		for (int i = 0; i < 12 * 30; i++)
+		{
+			Engine.Frame();
+			foreach (GameObject b in Engine.FindAll("bubble"))
+				if (seen.Add(b)) first[b] = b.transform.localPosition + new Vector3(0, 0, b.transform.localScale.x);
+		}
+		List<GameObject> live = seen.Where(b => b != null).ToList();
+		Assert.NotEmpty(live);
+		Assert.Contains(seen, b => b == null);
+		foreach (GameObject b in live)
+		{
+			Assert.True(b.transform.localPosition.y > first[b].y && b.transform.localScale.x > first[b].z);
+			Assert.NotNull(b.transform.FindChild("littleBubbleAni").FindChild("ABCDE").GetComponent<SpriteRenderer>());
+		}
+		Assert.Contains(live, b => b.GetComponentInChildren<SpriteRenderer>().color.a < 1);
+		// Two 7 s drifts end by 14.2 s, the first chaining the second.
+		Engine.Wait(2.2f);
+		Assert.Equal(2, output.ToString().Split("onFinished").Length - 1);
+	}
+
+	[Fact]
+	public void BubblesComeOutOfTheirGunsLane()
+	{
+		Load("RenZhiShouYe");
+		for (int tag = 0; tag <= 10; tag++)
+			if (tag != 2) Find("gun_" + tag).SetActive(false);
+		Engine.Wait(10);
+		List<GameObject> bubbles = Engine.FindAll("bubble");
+		Assert.NotEmpty(bubbles);
+		Assert.All(bubbles, b => Assert.InRange(b.transform.localPosition.x, -576f, -384f));
+	}
+
+	[Fact]
+	public void BigFishTurnsAndMirrorsOnlyPastABound()
+	{
+		Load("RenZhiShouYe");
+		Transform fish = Find("bigFish").transform;
+		int turns = 0;
+		for (int i = 0; i < 100 * 30; i++)
+		{
+			Vector3 before = fish.localPosition;
+			float facing = fish.localScale.x;
+			Engine.Frame();
+			Assert.InRange(fish.localPosition.x, -1213f, 1213f);
+			Assert.InRange(fish.localPosition.y, -665f, 665f);
+			if (fish.localScale.x == facing) continue;
+			turns++;
+			Assert.True(before.x < -1208 ? fish.localPosition.x > before.x : before.x > 1208 && fish.localPosition.x < before.x);
+		}
+		Assert.InRange(turns, 2, 6);
 	}
 }

@@ -72,7 +72,6 @@ namespace UnityEngine
 			frameCount++;
 			Time.time += Step;
 			Input.BeginFrame();
-			foreach (Action handler in inputHandlers.ToArray()) handler();
 			List<Behaviour> live = components.FindAll(c => c is Behaviour).ConvertAll(c => (Behaviour)c);
 			foreach (Behaviour b in live)
 				if (Runs(b) && !b.started)
@@ -81,6 +80,7 @@ namespace UnityEngine
 					IEnumerator routine = Call(b, "Start", null) as IEnumerator;
 					if (routine != null) StartCoroutine((MonoBehaviour)b, routine, "Start");
 				}
+			foreach (Action handler in inputHandlers.ToArray()) handler();
 			foreach (Behaviour b in live) if (Runs(b) && b.started) Call(b, "Update", null);
 			RunRoutines();
 			RunInvocations();
@@ -452,9 +452,9 @@ namespace UnityEngine
 				SetEnabledState(b, false);
 				Call(b, "OnDestroy", null);
 			}
-			c.destroyed = true;
 			components.Remove(c);
 			if (!(c is Transform)) c.gameObject.components.Remove(c);
+			c.destroyed = true;
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null) { StopCoroutines(mb, null); CancelInvoke(mb, null); }
 		}
