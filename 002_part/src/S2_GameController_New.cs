@@ -296,8 +296,8 @@ public class S2_GameController_New : MonoBehaviour
     private void GeneratePaoCount(int times)
     {
         // Random.Range with int arguments excludes the upper bound, so on the first round this
-        // draws 1 to 9 from a list holding 1 to 10.
-        int value = UnityEngine.Random.Range(1, sourceValueList.Count);
+        // draws 1 to 8 from a list holding 1 to 10, leaving room for two larger values up to 10.
+        int value = UnityEngine.Random.Range(1, sourceValueList.Count - 1);
 
         // targetValueList is appended to rather than rebuilt, so it must be cleared between rounds
         // (DestroyAllElement does this) or indices 0 to 2 would still point at the previous
