@@ -60,6 +60,7 @@ namespace UnityEngine
 			destroyQueue.Clear(); timedDestroys.Clear(); touching.Clear(); inputHandlers.Clear();
 			pendingLevel = null; levelRequest = null;
 			Input.Reset();
+			Time.time = 0;
 			suspendAwake = true;
 			try { build(); }
 			finally { suspendAwake = false; }
@@ -72,15 +73,10 @@ namespace UnityEngine
 			frameCount++;
 			Time.time += Step;
 			Input.BeginFrame();
-			List<Behaviour> live = components.FindAll(c => c is Behaviour).ConvertAll(c => (Behaviour)c);
-			foreach (Behaviour b in live)
-				if (Runs(b) && !b.started)
-				{
-					b.started = true;
-					IEnumerator routine = Call(b, "Start", null) as IEnumerator;
-					if (routine != null) StartCoroutine((MonoBehaviour)b, routine, "Start");
-				}
+			// What a scene load awakened starts before NGUI reads the pointer, as in Unity's first frame.
+			RunStarts();
 			foreach (Action handler in inputHandlers.ToArray()) handler();
+			List<Behaviour> live = RunStarts();
 			foreach (Behaviour b in live) if (Runs(b) && b.started) Call(b, "Update", null);
 			RunRoutines();
 			RunInvocations();
@@ -89,6 +85,19 @@ namespace UnityEngine
 			FlushDestroys();
 			Input.EndFrame();
 			if (pendingLevel != null) EndScene();
+		}
+
+		static List<Behaviour> RunStarts()
+		{
+			List<Behaviour> live = components.FindAll(c => c is Behaviour).ConvertAll(c => (Behaviour)c);
+			foreach (Behaviour b in live)
+				if (Runs(b) && !b.started)
+				{
+					b.started = true;
+					IEnumerator routine = Call(b, "Start", null) as IEnumerator;
+					if (routine != null) StartCoroutine((MonoBehaviour)b, routine, "Start");
+				}
+			return live;
 		}
 
 		public static void Wait(float seconds)
