@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class PublicDateClass : MonoBehaviour 
 {
@@ -155,7 +156,7 @@ public class PublicDateClass : MonoBehaviour
 			
 			//赋值大小和坐标与偏转角度
 			
-			curGameObject.transform.localPosition = new Vector3(float.Parse(curLocalString.Split(',')[0]),float.Parse(curLocalString.Split(',')[1]),0f);
+			curGameObject.transform.localPosition = new Vector3(float.Parse(curLocalString.Split(',')[0],CultureInfo.InvariantCulture),float.Parse(curLocalString.Split(',')[1],CultureInfo.InvariantCulture),0f);
 			
 			int angle = int.Parse(curAngleString);
 			curGameObject.transform.localEulerAngles = new Vector3(0,angle,0);
@@ -220,7 +221,7 @@ public class PublicDateClass : MonoBehaviour
 				//把所属的Prefab的ID写进数据
 				PlayerPrefs.SetInt(PublicDateClass.FishDatePrefab + i,int.Parse(curFish.tag) - 1);
 				//获得当前的坐标
-				PlayerPrefs.SetString(PublicDateClass.FishDateLocalPostion + i,curFish.transform.localPosition.x + ","+ curFish.transform.localPosition.y);
+				PlayerPrefs.SetString(PublicDateClass.FishDateLocalPostion + i,curFish.transform.localPosition.x.ToString(CultureInfo.InvariantCulture) + ","+ curFish.transform.localPosition.y.ToString(CultureInfo.InvariantCulture));
 				//获得当前的偏转的角度
 				PlayerPrefs.SetString(PublicDateClass.FishDateAngle + i,curFish.transform.localEulerAngles.y+"");
 				

@@ -452,9 +452,9 @@ namespace UnityEngine
 				SetEnabledState(b, false);
 				Call(b, "OnDestroy", null);
 			}
-			c.destroyed = true;
 			components.Remove(c);
 			if (!(c is Transform)) c.gameObject.components.Remove(c);
+			c.destroyed = true;
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null) { StopCoroutines(mb, null); CancelInvoke(mb, null); }
 		}
