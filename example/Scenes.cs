@@ -114,6 +114,14 @@ public static class Scenes
 
 	public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
+	/// <summary>A sound object: an AudioSource holding a placeholder clip.</summary>
+	public static GameObject Sound(GameObject parent, string name, string clip)
+	{
+		GameObject go = Add(parent, name);
+		go.AddComponent<AudioSource>().clip = Clip(clip);
+		return go;
+	}
+
 	// ---- RenZhiShouYe: the home scene ----
 
 	static void Home()
@@ -287,9 +295,9 @@ public static class Scenes
 			bubble.gameObject.AddComponent<BubbleAnimation>();
 		}
 
-		Add(null, "correctSound").AddComponent<AudioSource>().clip = Clip("correct");
-		Add(null, "wrongSound").AddComponent<AudioSource>().clip = Clip("wrong");
-		Add(null, "bubbleBreak").AddComponent<AudioSource>().clip = Clip("bubbleBreak");
+		Sound(null, "correctSound", "correct");
+		Sound(null, "wrongSound", "wrong");
+		Sound(null, "bubbleBreak", "bubbleBreak");
 		// The donut: its clips "right" and "wrong" are played by name.
 		Add(root, "AnimatedSprite", 700, -450).AddComponent<tk2dSpriteAnimator>().defaultClipName = "idle";
 		game.homeBtn = Button(root, "homeBtn", -840, 520, 160, 160, 5);
@@ -497,13 +505,6 @@ public static class Scenes
 			iTweenPath path = Add(null, name).AddComponent<iTweenPath>();
 			path.pathName = name;
 			path.nodes.AddRange(nodes);
-		}
-
-		GameObject Sound(GameObject parent, string name, string clip)
-		{
-			GameObject go = Add(parent, name);
-			go.AddComponent<AudioSource>().clip = Clip(clip);
-			return go;
 		}
 	}
 

@@ -41,9 +41,7 @@ public class FishnetTests : SceneTest
 			Engine.Wait(1.5f);
 		}
 		Assert.Equal(0, Engine.levelRequest);
-		int rewards = 0;
-		for (int i = 1; i <= 20; i++) rewards += PlayerPrefs.GetInt("Label" + i);
-		Assert.Equal(1, rewards);
+		Assert.Equal(1, Stock());
 	}
 
 	[Fact]

@@ -67,6 +67,6 @@ public class PatternTests : SceneTest
 		}
 		Assert.False(Revealed());
 		Assert.Equal(0, Engine.levelRequest);
-		Assert.Equal(1, Enumerable.Range(1, 20).Sum(i => PlayerPrefs.GetInt("Label" + i)));
+		Assert.Equal(1, Stock());
 	}
 }

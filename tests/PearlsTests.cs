@@ -51,9 +51,7 @@ public class PearlsTests : SceneTest
 		}
 		Engine.Wait(3);
 		Assert.Equal(0, Engine.levelRequest);
-		int stock = 0;
-		for (int i = 1; i <= 20; i++) stock += PlayerPrefs.GetInt("Label" + i);
-		Assert.Equal(1, stock);
+		Assert.Equal(1, Stock());
 	}
 
 	// Round one draws its three counts afresh for each seed.

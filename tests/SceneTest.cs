@@ -31,5 +31,13 @@ public abstract class SceneTest : IDisposable
 		return go;
 	}
 
+	/// <summary>The stock of all twenty tray slots: rewards add to it.</summary>
+	protected static int Stock()
+	{
+		int stock = 0;
+		for (int i = 1; i <= 20; i++) stock += PlayerPrefs.GetInt("Label" + i);
+		return stock;
+	}
+
 	public void Dispose() { Console.SetOut(console); }
 }

@@ -27,10 +27,8 @@ public class UIWidget : UIRect
 	public int depth;
 	public int width = 100;
 	public int height = 100;
-	public Color color = Color.white;
 
 	public Vector2 localSize { get { return new Vector2(width, height); } }
-	public float alpha { get { return color.a; } set { color.a = value; } }
 
 	public virtual void MakePixelPerfect() { }
 
@@ -42,7 +40,7 @@ public class UIWidget : UIRect
 
 public class UIBasicSprite : UIWidget
 {
-	public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
+	public enum Type { Simple, Filled }
 
 	public Type type = Type.Simple;
 	float mFillAmount = 1f;
@@ -66,10 +64,7 @@ public class UISprite : UIBasicSprite
 	}
 }
 
-public class UITexture : UIBasicSprite
-{
-	public Texture mainTexture;
-}
+public class UITexture : UIBasicSprite { }
 
 public class UILabel : UIWidget
 {
@@ -116,7 +111,6 @@ public class UISpriteAnimation : MonoBehaviour
 	public int framesPerSecond { get { return mFPS; } set { mFPS = value; } }
 	public string namePrefix { get { return mPrefix; } set { mPrefix = value; RebuildSpriteList(); } }
 	public bool loop { get { return mLoop; } set { mLoop = value; } }
-	public bool isPlaying { get { return mActive; } }
 
 	protected virtual void Start() { RebuildSpriteList(); }
 
@@ -138,7 +132,7 @@ public class UISpriteAnimation : MonoBehaviour
 		}
 	}
 
-	public void RebuildSpriteList()
+	void RebuildSpriteList()
 	{
 		if (mSprite == null) mSprite = GetComponent<UISprite>();
 		mSpriteNames.Clear();
@@ -155,8 +149,6 @@ public class UISpriteAnimation : MonoBehaviour
 		mIndex = 0;
 		mDelta = 0;
 	}
-
-	public void Pause() { mActive = false; }
 }
 
 public class UIEventListener : MonoBehaviour
@@ -191,7 +183,7 @@ public class UICamera : MonoBehaviour
 
 	public static MouseOrTouch currentTouch;
 	public static GameObject hoveredObject;
-	public static float dragThreshold = 5f;
+	const float dragThreshold = 5f;
 
 	void OnEnable() { Engine.inputHandlers.Add(Process); }
 	void OnDisable() { Engine.inputHandlers.Remove(Process); }
@@ -264,7 +256,7 @@ public class UICamera : MonoBehaviour
 /// <summary>Carries itself with the pointer while dragged and is told the surface under it on release.</summary>
 public class UIDragDropItem : MonoBehaviour
 {
-	public enum Restriction { None, Horizontal, Vertical, PressAndHold }
+	public enum Restriction { None, Vertical }
 
 	public Restriction restriction = Restriction.None;
 	protected int mTouchID = int.MinValue;
@@ -346,17 +338,8 @@ public class TweenPosition : UITweener
 	protected override void Sample(float factor) { transform.localPosition = Vector3.Lerp(from, to, factor); }
 }
 
-public class TweenAlpha : UITweener
-{
-	public float from = 1f;
-	public float to = 1f;
-
-	protected override void Sample(float factor)
-	{
-		UIWidget w = GetComponent<UIWidget>();
-		if (w != null) w.alpha = Mathf.Lerp(from, to, factor);
-	}
-}
+/// <summary>Only declared by the scripts, never added or played.</summary>
+public class TweenAlpha : MonoBehaviour { }
 
 public static class NGUITools
 {

@@ -16,7 +16,6 @@ namespace UnityEngine
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<Invocation> invocations = new List<Invocation>();
 		static readonly List<Object> destroyQueue = new List<Object>();
-		static readonly List<KeyValuePair<float, Object>> timedDestroys = new List<KeyValuePair<float, Object>>();
 		static readonly HashSet<long> touching = new HashSet<long>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static readonly List<Action> inputHandlers = new List<Action>();
@@ -29,7 +28,7 @@ namespace UnityEngine
 
 		/// <summary>The level the last scene asked for when it ended, or null.</summary>
 		public static object levelRequest;
-		public static int frameCount;
+		static int frameCount;
 
 		class Routine
 		{
@@ -57,7 +56,7 @@ namespace UnityEngine
 			foreach (GameObject o in objects) o.destroyed = true;
 			foreach (Component c in components) c.destroyed = true;
 			objects.Clear(); components.Clear(); routines.Clear(); invocations.Clear();
-			destroyQueue.Clear(); timedDestroys.Clear(); touching.Clear(); inputHandlers.Clear();
+			destroyQueue.Clear(); touching.Clear(); inputHandlers.Clear();
 			pendingLevel = null; levelRequest = null;
 			Input.Reset();
 			Time.time = 0;
@@ -315,8 +314,6 @@ namespace UnityEngine
 			invocations.RemoveAll(i => i.owner == owner && (name == null || i.name == name));
 		}
 
-		internal static bool IsInvoking(MonoBehaviour owner, string name) { return invocations.Exists(i => i.owner == owner && i.name == name); }
-
 		static void RunInvocations()
 		{
 			foreach (Invocation i in invocations.ToArray())
@@ -334,7 +331,7 @@ namespace UnityEngine
 
 		internal static Object Instantiate(Object original)
 		{
-			GameObject source = original is GameObject ? (GameObject)original : ((Component)original).gameObject;
+			GameObject source = (GameObject)original;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			bool wasSuspended = suspendAwake;
 			suspendAwake = true;
@@ -357,7 +354,7 @@ namespace UnityEngine
 						foreach (Component c in o.components.ToArray())
 							if (c is Behaviour) Awaken((Behaviour)c);
 			}
-			return original is GameObject ? (Object)copy : map[original];
+			return copy;
 		}
 
 		static GameObject CopyObject(GameObject source, Transform parent, Dictionary<Object, Object> map)
@@ -419,19 +416,15 @@ namespace UnityEngine
 			return v;
 		}
 
-		internal static void QueueDestroy(Object obj, float delay = 0)
+		internal static void QueueDestroy(Object obj)
 		{
-			if (ReferenceEquals(obj, null) || obj.destroyed) return;
-			if (delay > 0) { timedDestroys.Add(new KeyValuePair<float, Object>(Time.time + delay, obj)); return; }
-			if (obj.destroyQueued) return;
+			if (ReferenceEquals(obj, null) || obj.destroyed || obj.destroyQueued) return;
 			obj.destroyQueued = true;
 			destroyQueue.Add(obj);
 		}
 
 		static void FlushDestroys()
 		{
-			foreach (KeyValuePair<float, Object> p in timedDestroys.ToArray())
-				if (Time.time >= p.Key - 1e-4f) { timedDestroys.Remove(p); QueueDestroy(p.Value); }
 			Object[] queue = destroyQueue.ToArray();
 			destroyQueue.Clear();
 			foreach (Object o in queue)

@@ -16,14 +16,13 @@ namespace UnityEngine
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None, Escape, Home, Menu, Space, Return }
+	public enum KeyCode { Escape, Home }
 
 	public struct Touch
 	{
 		public TouchPhase phase;
 		public Vector2 position;
 		public Vector2 deltaPosition;
-		public int fingerId;
 	}
 
 	public static class Input
@@ -76,7 +75,7 @@ namespace UnityEngine
 		public static Touch GetTouch(int index)
 		{
 			if (index != 0 || touchCount == 0) throw new ArgumentException("Index out of bounds.");
-			return new Touch { phase = phase, position = pos, deltaPosition = delta, fingerId = 0 };
+			return new Touch { phase = phase, position = pos, deltaPosition = delta };
 		}
 	}
 
@@ -89,7 +88,6 @@ namespace UnityEngine
 	public sealed class Camera : Behaviour
 	{
 		public float orthographicSize = 1f;
-		public bool orthographic = true;
 		public Rect rect = new Rect(0, 0, 1, 1);
 
 		public static Camera main
@@ -128,8 +126,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public static class Physics
@@ -147,7 +143,6 @@ namespace UnityEngine
 			}
 			if (best == null) return false;
 			hit.collider = best;
-			hit.point = new Vector3(ray.origin.x, ray.origin.y, bestZ);
 			return true;
 		}
 	}
@@ -178,23 +173,17 @@ namespace UnityEngine
 		internal Rect WorldRect() { return Engine.WorldRect(transform, center, size); }
 	}
 
-	public class Collision
-	{
-		public Collider collider;
-	}
+	public class Collision { }
 
 	public class Rigidbody : Component
 	{
 		public bool useGravity = true;
-		public bool isKinematic;
 	}
 
 	public class Rigidbody2D : Component
 	{
 		public float gravityScale = 1f;
 	}
-
-	public class Texture : Object { }
 
 	public class Material : Object
 	{
@@ -204,7 +193,7 @@ namespace UnityEngine
 		public void SetTextureScale(string property, Vector2 scale) { scales[property] = scale; }
 		public Vector2 GetTextureOffset(string property) { Vector2 v; return offsets.TryGetValue(property, out v) ? v : Vector2.zero; }
 		public Vector2 GetTextureScale(string property) { Vector2 v; return scales.TryGetValue(property, out v) ? v : new Vector2(1, 1); }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
+		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } }
 	}
 
 	public class Renderer : Component
@@ -254,7 +243,6 @@ namespace UnityEngine
 		public static void InitState(int seed) { rng = new System.Random(seed); }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)(rng.Next(int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min); }
-		public static float value { get { return (float)rng.NextDouble(); } }
 	}
 
 	public static class Debug
@@ -311,10 +299,4 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute { public RequireComponent(Type type) { } }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute { }
 }
