@@ -84,9 +84,24 @@ public class HomeTests : SceneTest
 			Assert.NotNull(b.transform.FindChild("littleBubbleAni").FindChild("ABCDE").GetComponent<SpriteRenderer>());
 		}
 		Assert.Contains(live, b => b.GetComponentInChildren<SpriteRenderer>().color.a < 1);
-		// Two 7 s drifts end by 14.2 s, the first chaining the second.
-		Engine.Wait(2.2f);
-		Assert.Equal(2, output.ToString().Split("onFinished").Length - 1);
+	}
+
+	[Fact]
+	public void TheCuttlefishRisesInThreeChainedDriftsThenSinksAndStaysOnScreen()
+	{
+		Load("RenZhiShouYe");
+		Transform cuttlefish = Find("cuttlefish").transform;
+		bool rose = false, sank = false;
+		for (int i = 0; i < 80 * 30; i++)
+		{
+			float y = cuttlefish.localPosition.y;
+			Engine.Frame();
+			if (i == 14 * 30 + 6) Assert.Equal(2, output.ToString().Split("onFinished").Length - 1);
+			Assert.InRange(cuttlefish.localPosition.y, -510f, 660f);
+			rose |= cuttlefish.localPosition.y > y;
+			sank |= cuttlefish.localPosition.y < y;
+		}
+		Assert.True(rose && sank);
 	}
 
 	[Fact]

@@ -7,19 +7,27 @@ public class S2Tests : SceneTest
 	[Fact]
 	public void OnlyTheBubbleWithTheTargetCountStartsTheCurtainAndLoadsOrderScene()
 	{
-		Load("S2");
-		Engine.Frame();
-		int target = int.Parse(Regex.Match(output.ToString(), @"select value is -+:(\d+)").Groups[1].Value);
 		string[] names = { "paopaoSprite", "midPaoSprite", "rightPaoSprite" };
 		int[][] kinds = { new[] { 4, 9, 7 }, new[] { 10, 6 }, new[] { 5, 8 } };
 		GameObject right = null;
-		for (int i = 0; i < 3; i++)
+		// Any of the three bubbles may hold the target: load until the right-hand one does.
+		for (int seed = 0; right == null || right.name != "rightPaoSprite"; seed++)
 		{
-			GameObject pao = Find(names[i]);
-			int count = pao.GetComponent<PaoEntity>().GetFishCount();
-			Assert.Contains(count, kinds[i]);
-			Assert.Equal(count + 1, pao.transform.childCount);
-			if (count == target) right = pao;
+			Assert.True(seed < 20, "the right-hand bubble never holds the target");
+			UnityEngine.Random.InitState(seed);
+			output.GetStringBuilder().Clear();
+			Load("S2");
+			Engine.Frame();
+			int target = int.Parse(Regex.Match(output.ToString(), @"select value is -+:(\d+)").Groups[1].Value);
+			right = null;
+			for (int i = 0; i < 3; i++)
+			{
+				GameObject pao = Find(names[i]);
+				int count = pao.GetComponent<PaoEntity>().GetFishCount();
+				Assert.Contains(count, kinds[i]);
+				Assert.Equal(count + 1, pao.transform.childCount);
+				if (count == target) right = pao;
+			}
 		}
 		Transform curtain = Find("_guochang").transform;
 		foreach (string name in names)

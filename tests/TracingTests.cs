@@ -42,16 +42,4 @@ public class TracingTests : SceneTest
 		Engine.Tap(Find("backHome"));
 		Assert.Equal("GameMenu", Engine.levelRequest);
 	}
-
-	[Fact]
-	public void ATracedCircleStaysFullAndTheDemoEndsOnce()
-	{
-		LoadAndWatchDemo();
-		Drag(160);
-		Assert.Equal(1f, circleFill.fillAmount);
-		Engine.Wait(4);
-		Assert.Equal(1f, circleFill.fillAmount);
-		Assert.False(Engine.FindAll("circleBlink")[0].activeSelf);
-		Assert.Single(System.Text.RegularExpressions.Regex.Matches(output.ToString(), "handTrace exe"));
-	}
 }

@@ -23,7 +23,7 @@ public class Cuttlefish : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		bo_checkMovable = false;
+		bo_checkMovable = true;
 		in_howManyTimes = 0;
 		in_DirectionUD = (int)CuttlefishDirection.en_DirectionM;
 		in_DirectionLR = RandomDirectionLR();

@@ -177,6 +177,7 @@ public class GameCoreController : MonoBehaviour {
 				gameStatue = GAMESTATUE.handTrace;
 
 			}
+		}
 
 		//auto trance finished
 		if(circleFg.fillAmount ==1.0f && gameStatue == GAMESTATUE.handTrace){
@@ -185,7 +186,6 @@ public class GameCoreController : MonoBehaviour {
 			circleBlink.SetActive(true);
 			// Started by name, so a renamed coroutine fails only at run time.
 			StartCoroutine("MoveToAction");
-		}
 		}
 
 		//if player action

@@ -144,9 +144,9 @@ public class S2GameController : MonoBehaviour
         pao_level = PAO_TOUCH_LEVEL.ONECE;
         int[] values = DoGenerateRandomValue();
         Debug.Log("the current random values is:"+values[0]+"|"+values[1]+"|"+values[2]);
-        // Random.Range with int arguments excludes the upper bound, so the index is only 0 or 1.
-        // The target is therefore always the left or middle bubble's count, never the right one's.
-        currentSelectValue_With_Game2 = values[Random.Range(0, 2)];
+        // Random.Range with int arguments excludes the upper bound, so the index is 0, 1 or 2:
+        // the target is any one of the three bubbles' counts.
+        currentSelectValue_With_Game2 = values[Random.Range(0, 3)];
         Debug.Log("the select value is -------------:"+currentSelectValue_With_Game2);
         PaoEntity paoEntity = paopaoSprite.GetComponent<PaoEntity>();
         paoEntity.init(values[0]);
@@ -168,8 +168,8 @@ public class S2GameController : MonoBehaviour
         Debug.Log("DoStartGameS2Pao exe");
         int[] values = DoGenerateRandomValue();
         Debug.Log("the current random values is:" + values[0] + "|" + values[1] + "|" + values[2]+"----------------------------------");
-        // Same target rule as the first round: index 0 or 1 only.
-        currentSelectValue_With_Game2 = values[Random.Range(0, 2)];
+        // Same target rule as the first round: index 0, 1 or 2.
+        currentSelectValue_With_Game2 = values[Random.Range(0, 3)];
         Debug.Log("the select value is -------------:" + currentSelectValue_With_Game2);
 
         DoCreatePaos(paopaoSprite, values[0]);
