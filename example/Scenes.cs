@@ -204,11 +204,10 @@ public static class Scenes
 		return sprite;
 	}
 
-	/// <summary>A shape's fill: a filled sprite that starts empty.</summary>
+	/// <summary>A shape's fill: a sprite whose fill starts empty.</summary>
 	static UISprite Fill(GameObject parent, string name)
 	{
 		UISprite fill = Sprite(parent, name, 600, 3);
-		fill.type = UIBasicSprite.Type.Filled;
 		fill.fillAmount = 0;
 		return fill;
 	}
@@ -487,7 +486,7 @@ public static class Scenes
 		foreach (GameObject side in new[] { Add(root, "left_RigibodyContainer", -1100, -200), Add(root, "right_RigibodyContainer", 480, -200) })
 		{
 			Collide(side, 100, 1000);
-			side.AddComponent<Rigidbody>().useGravity = false;
+			side.AddComponent<Rigidbody>();
 		}
 
 		// The code puts the small particles 640 right and 134 up of the bubble's place: their parent is offset back.

@@ -21,14 +21,25 @@ public class PuzzleTests : SceneTest
 	public void PiecesOnTheirBoxesFinishEachBoardThenTheMenuLoads()
 	{
 		Load("puzzle");
+		for (int k = 1; k <= 4; k++) Drop("fish1_" + k, "fish1_box" + k);
+		// Pieces placed before the scene was opened again don't count.
+		Load("puzzle");
 		Assert.True(Shows(1));
 		Assert.False(Shows(2) || Shows(11));
 		Vector3 start = Find("fish1_1").transform.position;
 		Drop("fish1_1", "fish1_box2");
 		Assert.Equal(start, Find("fish1_1").transform.position);
+		Drop("fish1_1", "fish1_box1");
+		Drop("fish1_1", "fish1_box2");
+		Assert.Equal(Find("fish1_box1").transform.position, Find("fish1_1").transform.position);
 		for (int b = 0; b < 8; b++)
 		{
-			for (int k = 1; k <= pieces[b]; k++) Drop("fish" + boards[b] + "_" + k, "fish" + boards[b] + "_box" + k);
+			// A placed piece dragged again neither moves nor counts twice: each board waits for its last piece.
+			for (int k = 1; k <= pieces[b]; k++)
+			{
+				Assert.True(Shows(boards[b]));
+				Drop("fish" + boards[b] + "_" + k, "fish" + boards[b] + "_box" + k);
+			}
 			Assert.False(Shows(boards[b]));
 			if (b < 7) Assert.True(Shows(boards[b + 1]));
 		}
@@ -39,20 +50,5 @@ public class PuzzleTests : SceneTest
 		Load("puzzle");
 		Engine.Tap(Find("HomeSprite"));
 		Assert.Equal(0, Engine.levelRequest);
-	}
-
-	[Fact]
-	public void AWrongDropDoesNotCountAndABoardWaitsForItsLastPiece()
-	{
-		Load("puzzle");
-		for (int k = 1; k <= 4; k++) Drop("fish1_" + k, "fish1_box" + k);
-		Load("puzzle");
-		Drop("fish1_5", "fish1_box5");
-		Drop("fish1_1", "fish1_box2");
-		for (int k = 2; k <= 4; k++) Drop("fish1_" + k, "fish1_box" + k);
-		Assert.True(Shows(1));
-		Assert.Equal(Find("fish1_box4").transform.position, Find("fish1_4").transform.position);
-		Drop("fish1_1", "fish1_box1");
-		Assert.True(Shows(2));
 	}
 }

@@ -37,18 +37,12 @@ public class ShellsTests : SceneTest
 	}
 
 	[Fact]
-	public void EightShellPairsMixTheSameInEitherOrder()
+	public void ClosingTheNewerOfTwoShellsLeavesTheOlderColour()
 	{
 		Load("S8_scene");
 		Tap("yellow_bk_Sprite", "red_bk_Sprite");
 		Assert.Equal("orienage_jelly", Clip("Jelly_2"));
-	}
-
-	[Fact]
-	public void ClosingTheNewerOfTwoShellsLeavesTheOlderColour()
-	{
-		Load("S8_scene");
-		Tap("yellow_bk_Sprite", "red_bk_Sprite", "red_bk_Sprite");
+		Tap("red_bk_Sprite");
 		Assert.Equal("yellow_jelly", Clip("Jelly_2"));
 		Tap("green_bk_Sprite");
 		Assert.True(Lit("yellow_bk_Sprite"));

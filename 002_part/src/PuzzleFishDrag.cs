@@ -27,19 +27,15 @@ public class PuzzleFishDrag:UIDragDropItem
 				boxList.Clear ();
 		}
 
-		protected override void OnDragDropStart ()
-		{
-				// Off while dragged, so the box under the piece, not the piece, is the drop surface.
-				collider.enabled = false;
-		}
-
 		protected override void OnDragDropRelease (GameObject surface)
 		{
+				base.OnDragDropRelease (surface);
 				if (surface == null || surface.name != S11GameController.fishCollect [name]) {
 						transform.localPosition = startPosition;
-						collider.enabled = true;
 						return;
 				}
+				// Placed: it stays on its box and can't be picked up again.
+				collider.enabled = false;
 				transform.position = surface.transform.position;
 				boxList.Add (surface.name);
 				int pieces = 0;

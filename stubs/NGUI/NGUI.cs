@@ -40,7 +40,7 @@ public class UIWidget : UIRect
 
 public class UIBasicSprite : UIWidget
 {
-	public enum Type { Simple, Filled }
+	public enum Type { Simple }
 
 	public Type type = Type.Simple;
 	float mFillAmount = 1f;
@@ -264,7 +264,6 @@ public class UIDragDropItem : MonoBehaviour
 	protected virtual void OnDragStart()
 	{
 		if (!enabled || mTouchID != int.MinValue) return;
-		mTouchID = 0;
 		OnDragDropStart();
 	}
 
@@ -283,9 +282,14 @@ public class UIDragDropItem : MonoBehaviour
 		OnDragDropRelease(UICamera.hoveredObject);
 	}
 
-	protected virtual void OnDragDropStart() { }
+	/// <summary>Records the touch and turns the collider off, so the surface under the item is what it drops on.</summary>
+	protected virtual void OnDragDropStart()
+	{
+		mTouchID = 0;
+		collider.enabled = false;
+	}
 
-	protected virtual void OnDragDropRelease(GameObject surface) { }
+	protected virtual void OnDragDropRelease(GameObject surface) { collider.enabled = true; }
 }
 
 public class EventDelegate

@@ -33,7 +33,6 @@ namespace UnityEngine
 		class Routine
 		{
 			public MonoBehaviour owner;
-			public string name;
 			public Stack<IEnumerator> stack = new Stack<IEnumerator>();
 			public Coroutine handle = new Coroutine();
 			public int waitFrame;
@@ -82,7 +81,6 @@ namespace UnityEngine
 			foreach (Behaviour b in live) if (Runs(b) && b.started) Call(b, "LateUpdate", null);
 			CheckTriggers();
 			FlushDestroys();
-			Input.EndFrame();
 			if (pendingLevel != null) EndScene();
 		}
 
@@ -94,7 +92,7 @@ namespace UnityEngine
 				{
 					b.started = true;
 					IEnumerator routine = Call(b, "Start", null) as IEnumerator;
-					if (routine != null) StartCoroutine((MonoBehaviour)b, routine, "Start");
+					if (routine != null) StartCoroutine((MonoBehaviour)b, routine);
 				}
 			return live;
 		}
@@ -132,7 +130,6 @@ namespace UnityEngine
 
 		internal static void Register(GameObject o)
 		{
-			o.order = counter++;
 			objects.Add(o);
 		}
 
@@ -175,7 +172,7 @@ namespace UnityEngine
 				else
 				{
 					if (b.awakened) SetEnabledState(b, false);
-					if (b is MonoBehaviour) StopCoroutines((MonoBehaviour)b, null);
+					if (b is MonoBehaviour) StopCoroutines((MonoBehaviour)b);
 				}
 			}
 		}
@@ -252,9 +249,9 @@ namespace UnityEngine
 
 		// ---- coroutines and Invoke ----
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Routine r = new Routine { owner = owner, name = name };
+			Routine r = new Routine { owner = owner };
 			r.stack.Push(routine);
 			routines.Add(r);
 			Advance(r);
@@ -298,10 +295,10 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string name)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Routine r in routines.ToArray())
-				if (r.owner == owner && (name == null || r.name == name)) { r.handle.done = true; routines.Remove(r); }
+				if (r.owner == owner) { r.handle.done = true; routines.Remove(r); }
 		}
 
 		internal static void Invoke(MonoBehaviour owner, string name, float time, float repeat)
@@ -309,9 +306,9 @@ namespace UnityEngine
 			invocations.Add(new Invocation { owner = owner, name = name, due = Time.time + time, repeat = repeat });
 		}
 
-		internal static void CancelInvoke(MonoBehaviour owner, string name)
+		internal static void CancelInvoke(MonoBehaviour owner)
 		{
-			invocations.RemoveAll(i => i.owner == owner && (name == null || i.name == name));
+			invocations.RemoveAll(i => i.owner == owner);
 		}
 
 		static void RunInvocations()
@@ -458,7 +455,7 @@ namespace UnityEngine
 			if (!(c is Transform)) c.gameObject.components.Remove(c);
 			c.destroyed = true;
 			MonoBehaviour mb = c as MonoBehaviour;
-			if (mb != null) { StopCoroutines(mb, null); CancelInvoke(mb, null); }
+			if (mb != null) { StopCoroutines(mb); CancelInvoke(mb); }
 		}
 
 		// ---- levels ----

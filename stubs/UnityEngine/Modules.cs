@@ -14,7 +14,7 @@ namespace UnityEngine
 		public static float deltaTime { get { return Engine.Step; } }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public enum KeyCode { Escape, Home }
 
@@ -62,8 +62,6 @@ namespace UnityEngine
 			}
 			else if (held) phase = TouchPhase.Stationary;
 		}
-
-		internal static void EndFrame() { }
 
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
@@ -118,7 +116,7 @@ namespace UnityEngine
 			return new Vector3(c.x + ((screen.x - p.x) / p.width * 2 - 1) * orthographicSize * aspect, c.y + ((screen.y - p.y) / p.height * 2 - 1) * orthographicSize, c.z + screen.z);
 		}
 
-		public Ray ScreenPointToRay(Vector3 screen) { return new Ray(ScreenToWorldPoint(new Vector3(screen.x, screen.y, 0)), Vector3.forward); }
+		public Ray ScreenPointToRay(Vector3 screen) { return new Ray(ScreenToWorldPoint(new Vector3(screen.x, screen.y, 0))); }
 
 		public override string Show() { return "camera rect " + rect + " size " + orthographicSize.ToString("0.###", CultureInfo.InvariantCulture); }
 	}
@@ -198,7 +196,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		Material mMaterial;
 		public Material material { get { if (mMaterial == null) mMaterial = new Material(); return mMaterial; } set { mMaterial = value; } }
 		public override string Show() { return "texture offset " + material.mainTextureOffset + " scale " + material.GetTextureScale("_MainTex"); }
@@ -219,7 +216,6 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool isPlaying;
 		public void Play() { isPlaying = true; Debug.Log("audio " + name + " plays " + (clip == null ? "nothing" : clip.name)); }
-		public void Stop() { isPlaying = false; }
 		public override string Show() { return "audio " + (clip == null ? "-" : clip.name) + (isPlaying ? " playing" : " stopped"); }
 	}
 
@@ -234,7 +230,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
 	}
 
 	public static class Random
@@ -278,15 +273,13 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal bool done;
 	}

@@ -42,7 +42,6 @@ namespace UnityEngine
 		internal List<Component> components = new List<Component>();
 		internal bool activeSelfValue = true;
 		internal bool template;
-		internal int order;
 		string mTag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
@@ -124,7 +123,6 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public void SendMessage(string methodName) { Engine.SendMessage(this, methodName, null, true); }
 		public void SendMessage(string methodName, object value) { Engine.SendMessage(this, methodName, value, true); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.SendMessage(this, methodName, value, options == SendMessageOptions.RequireReceiver); }
 
@@ -161,12 +159,7 @@ namespace UnityEngine
 		public Collider collider { get { return go.collider; } }
 
 		public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
-		public T[] GetComponents<T>() where T : class { return go.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() where T : class { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : class { return go.GetComponentsInChildren<T>(); }
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
 
 		/// <summary>What `show` prints of this component, or null for nothing.</summary>
 		public virtual string Show() { return null; }
@@ -191,24 +184,22 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			IEnumerator routine = Engine.Call(this, methodName, value) as IEnumerator;
 			if (routine == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-			return Engine.StartCoroutine(this, routine, methodName);
+			return Engine.StartCoroutine(this, routine);
 		}
 
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
 		public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time, -1); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Invoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
+		public void CancelInvoke() { Engine.CancelInvoke(this); }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform mParent;
 		internal List<Transform> children = new List<Transform>();
@@ -246,7 +237,6 @@ namespace UnityEngine
 
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
 		internal Vector3 lossyScale
 		{
@@ -283,7 +273,6 @@ namespace UnityEngine
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
 		public void Translate(Vector3 translation) { position = position + TransformDirection(translation); }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 
 		public void Rotate(Vector3 eulers)
 		{
@@ -291,8 +280,6 @@ namespace UnityEngine
 			if (axes <= 1) localEulerAngles = localEulerAngles + eulers;
 			else localRotation = localRotation * Quaternion.Euler(eulers);
 		}
-
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 
 		public Transform FindChild(string name)
 		{

@@ -86,7 +86,6 @@ public class iTween : MonoBehaviour
 	{
 		object v = args[key];
 		if (v is Vector3) return (Vector3)v;
-		if (v is Transform) return isLocal ? ((Transform)v).localPosition : ((Transform)v).position;
 		return new Vector3(Number(args, "x", from.x), Number(args, "y", from.y), Number(args, "z", from.z));
 	}
 
