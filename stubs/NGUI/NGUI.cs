@@ -261,10 +261,12 @@ public class UIDragDropItem : MonoBehaviour
 	public Restriction restriction = Restriction.None;
 	protected int mTouchID = int.MinValue;
 
+	/// <summary>Records the touch and turns the collider off, so the surface under the item is what it drops on.</summary>
 	protected virtual void OnDragStart()
 	{
 		if (!enabled || mTouchID != int.MinValue) return;
-		OnDragDropStart();
+		mTouchID = 0;
+		collider.enabled = false;
 	}
 
 	protected virtual void OnDrag(Vector2 delta)
@@ -280,13 +282,6 @@ public class UIDragDropItem : MonoBehaviour
 		if (mTouchID == int.MinValue) return;
 		mTouchID = int.MinValue;
 		OnDragDropRelease(UICamera.hoveredObject);
-	}
-
-	/// <summary>Records the touch and turns the collider off, so the surface under the item is what it drops on.</summary>
-	protected virtual void OnDragDropStart()
-	{
-		mTouchID = 0;
-		collider.enabled = false;
 	}
 
 	protected virtual void OnDragDropRelease(GameObject surface) { collider.enabled = true; }
