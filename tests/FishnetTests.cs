@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -28,6 +29,7 @@ public class FishnetTests : SceneTest
 	public void RightFishFillTheSlotsAndFiveEndWithARewardAndLevel0WrongFishVanish()
 	{
 		Load("fishnet");
+		List<Vector3> positions = Find("Container_Fishes").GetComponent<InstanceFishes>().initPositions;
 		Assert.Contains("audio Answer_Container plays question_", output.ToString());
 		Engine.Frame();
 		UISprite wrong = TapFish(false).GetComponent<UISprite>();
@@ -42,6 +44,8 @@ public class FishnetTests : SceneTest
 		}
 		Assert.Equal(0, Engine.levelRequest);
 		Assert.Equal(1, Stock());
+		// Each round takes its start positions from all eight: none lost or doubled.
+		Assert.Equal(8, new HashSet<Vector3>(positions).Count);
 	}
 
 	[Fact]
@@ -72,5 +76,7 @@ public class FishnetTests : SceneTest
 		TapAt((a.transform.position + b.transform.position) / 2);
 		Engine.Wait(1.5f);
 		Assert.NotEqual(a.GetComponent<UISprite>().enabled, b.GetComponent<UISprite>().enabled);
+		// The fish left free keeps its collider, so a later net can still catch it.
+		Assert.NotEqual(a.GetComponent<BoxCollider2D>().enabled, b.GetComponent<BoxCollider2D>().enabled);
 	}
 }

@@ -35,6 +35,8 @@ public class PearlsTests : SceneTest
 	{
 		Load("pearls");
 		Engine.Wait(6.5f);
+		// The bubbles grow one step of 0.01 each half second, not one step a frame.
+		Assert.All(Bubbles().Keys, b => Assert.InRange(b.transform.FindChild("AnimatedSprite0").localScale.x, 1.05f, 1.2f));
 		GameObject wrong = Bubble(false);
 		Engine.Tap(wrong);
 		Assert.True(Find("wrong_noti").GetComponent<AudioSource>().isPlaying);

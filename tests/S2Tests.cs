@@ -38,6 +38,9 @@ public class S2Tests : SceneTest
 			Assert.False(pao.transform.FindChild("s2_pao_Sprite").GetComponent<tk2dSpriteAnimator>().Playing);
 			Assert.Equal(0f, curtain.localScale.y);
 		}
+		// The bubbles grow one step of 0.01 each three seconds, not one step a frame.
+		Engine.Wait(4);
+		Assert.InRange(right.transform.localScale.x, 1f, 1.03f);
 		Engine.Tap(right);
 		Assert.True(right.transform.FindChild("s2_pao_Sprite").GetComponent<tk2dSpriteAnimator>().Playing);
 		Engine.Wait(4);

@@ -47,6 +47,16 @@ public class ShellsTests : SceneTest
 		Tap("green_bk_Sprite");
 		Assert.True(Lit("yellow_bk_Sprite"));
 		Assert.Equal("yellow_green_jelly", Clip("Jelly_2"));
+
+		// Yellow and orange mix too, so closing either leaves the other's colour and then none.
+		Load("S8_scene");
+		Tap("orienger_bk_Sprite", "yellow_bk_Sprite");
+		Assert.Equal("orienage_jelly", Clip("Jelly_2"));
+		Tap("yellow_bk_Sprite");
+		Assert.Equal("orienage_jelly", Clip("Jelly_2"));
+		Tap("orienger_bk_Sprite");
+		Assert.Equal("none_jelly", Clip("Jelly_2"));
+		Assert.DoesNotContain("Exception", output.ToString());
 	}
 
 	[Fact]

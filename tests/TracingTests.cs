@@ -31,6 +31,11 @@ public class TracingTests : SceneTest
 		LoadAndWatchDemo();
 		Drag(5);
 		Assert.InRange(circleFill.fillAmount, 0.03f, 0.04f);
+		// A full trace by the player stays full: the demo's end (clear, blink) doesn't run again.
+		Drag(150);
+		Engine.Frame();
+		Assert.Equal(1f, circleFill.fillAmount);
+		Assert.False(Engine.FindAll("circleBlink")[0].activeSelf);
 		Engine.Tap(Find("handSprite"));
 		Find("circleFish");
 		Engine.Wait(6.8f);

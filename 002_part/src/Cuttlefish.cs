@@ -115,6 +115,8 @@ public class Cuttlefish : MonoBehaviour {
 			twP_cuttleMove.ResetToBeginning();
 			break;
 		}
+		// A finished tween has disabled itself, so the next drift has to be played again.
+		twP_cuttleMove.enabled = true;
 	}
 
 	void onFinished()

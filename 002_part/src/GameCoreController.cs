@@ -117,13 +117,13 @@ public class GameCoreController : MonoBehaviour {
 				Debug.Log("i====100");
 				gameStatue = GAMESTATUE.handTrace;
 			}
-		}
 
 		//auto trance finished
 		if(triangleFg.fillAmount ==1.0f && gameStatue == GAMESTATUE.handTrace){
 			Debug.Log("circleFg.fillAmount == 1.0f && gameStatue == GAMESTATUE.handTrace exe");
 			// Clearing the fill here means the player traces from empty once the demo ends.
 			triangleFg.fillAmount = 0.0f;
+		}
 		}
 
 		//if player action
@@ -177,7 +177,6 @@ public class GameCoreController : MonoBehaviour {
 				gameStatue = GAMESTATUE.handTrace;
 
 			}
-		}
 
 		//auto trance finished
 		if(circleFg.fillAmount ==1.0f && gameStatue == GAMESTATUE.handTrace){
@@ -186,6 +185,7 @@ public class GameCoreController : MonoBehaviour {
 			circleBlink.SetActive(true);
 			// Started by name, so a renamed coroutine fails only at run time.
 			StartCoroutine("MoveToAction");
+		}
 		}
 
 		//if player action

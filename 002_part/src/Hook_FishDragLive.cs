@@ -145,7 +145,7 @@ public class Hook_FishDragLive:MonoBehaviour
 										curHookLab.changeAmountLabel ();
 								}
 			   
-						} else if (UICamera.hoveredObject.tag == transform.tag) {
+						} else if (UICamera.hoveredObject != null && UICamera.hoveredObject.tag == transform.tag) {
 								if (!isFirstDrag) {
 										//将鱼的数量加回去
 										GameObject curFishLabel = InitScrollView.item_labelArray [int.Parse (transform.tag) - 1] as GameObject;

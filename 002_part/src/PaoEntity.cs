@@ -39,11 +39,18 @@ public class PaoEntity : MonoBehaviour {
 	
 	}
 	
+	bool growing;
+
+	// Hiding the bubble ends a step before it clears the flag, so growth starts afresh here.
+	void OnEnable () {
+		growing = false;
+	}
+
 	// Update is called once per frame
 	void Update () {
-		// Every frame below 2.4 starts another coroutine, so many overlap and growth far exceeds
-		// 0.01 each three seconds.
-		if (transform.localScale.x < 2.4f) {
+		// One growth step at a time: the next starts only when the last has added its 0.01.
+		if (transform.localScale.x < 2.4f && !growing) {
+			growing = true;
 			StartCoroutine (DaylyUpdate(gameObject));
 		}
 	}
@@ -56,6 +63,7 @@ public class PaoEntity : MonoBehaviour {
 			daytime -= Time.deltaTime;
 		}
 		gameObject.transform.localScale += new Vector3(0.01f,0.01f,0);
+		growing = false;
 	}
 
 	public void SetFishCount(int _fishCount)

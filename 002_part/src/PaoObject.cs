@@ -19,11 +19,18 @@ public class PaoObject : MonoBehaviour {
 	
 	}
 	
+	bool growing;
+
+	// Hiding the bubble ends a step before it clears the flag, so growth starts afresh here.
+	void OnEnable () {
+		growing = false;
+	}
+
 	// Update is called once per frame
 	void Update () {
-		// As in PaoEntity, a new coroutine starts each frame below 2.4, so growth builds up while
-		// they overlap.
-		if (transform.localScale.x < 2.4f) {
+		// One growth step at a time: the next starts only when the last has added its 0.01.
+		if (transform.localScale.x < 2.4f && !growing) {
+			growing = true;
 			StartCoroutine (DaylyUpdate(gameObject));
 		}
 	}
@@ -48,6 +55,7 @@ public class PaoObject : MonoBehaviour {
 			daytime -= Time.deltaTime;
 		}
 		gameObject.transform.localScale += new Vector3(0.01f,0.01f,0);
+		growing = false;
 	}
 	/// <summary>
 	/// Generates the pao with count.

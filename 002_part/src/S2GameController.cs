@@ -628,8 +628,8 @@ public class S2GameController : MonoBehaviour
                 break;
             case GAME_DIFFICULTY.NORMAL:
                 level = mid[Random.Range(3, 7)];
-                // In NORMAL the bottom layer is refreshed here for the new level. EASY relies on
-                // the caller doing that instead.
+                // In NORMAL and DIFFICULTY the bottom layer is refreshed here for the new level.
+                // EASY relies on the caller doing that instead.
                 SetGameInterface();
                 AddZhangyuGO();
                 gameDifficulty = GAME_DIFFICULTY.DIFFICULTY;
@@ -637,6 +637,7 @@ public class S2GameController : MonoBehaviour
                 break;
             case GAME_DIFFICULTY.DIFFICULTY:
                 level = mid[Random.Range(7, 10)];
+                SetGameInterface();
                 AddZiFishGo();
                 Debug.Log(level);
                 break;

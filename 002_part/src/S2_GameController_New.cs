@@ -295,9 +295,10 @@ public class S2_GameController_New : MonoBehaviour
     /// <param name="times"></param>
     private void GeneratePaoCount(int times)
     {
-        // Random.Range with int arguments excludes the upper bound, so on the first round this
-        // draws 1 to 8 from a list holding 1 to 10, leaving room for two larger values up to 10.
-        int value = UnityEngine.Random.Range(1, sourceValueList.Count - 1);
+        // Random.Range with int arguments excludes the upper bound, so this draws 1 to 8, leaving
+        // room for two larger values up to 10. The bounds are the counts 1 to 10 themselves, not
+        // the list's size, which shrinks with each removal below.
+        int value = UnityEngine.Random.Range(1, 9);
 
         // targetValueList is appended to rather than rebuilt, so it must be cleared between rounds
         // (DestroyAllElement does this) or indices 0 to 2 would still point at the previous
@@ -305,19 +306,19 @@ public class S2_GameController_New : MonoBehaviour
         targetValueList.Add(value);
 
         // Values removed here stay out of sourceValueList for every later round, because the list
-        // is filled only once in init; the upper bound therefore shrinks by two each round.
+        // is filled only once in init.
         sourceValueList.Remove(value);
 
         // The lower bound value + 1 keeps the second value above the first, so the three targets
-        // are stored in ascending order.
-        int _3value = UnityEngine.Random.Range(value + 1, sourceValueList.Count);
+        // are distinct and stored in ascending order.
+        int _3value = UnityEngine.Random.Range(value + 1, 10);
 
         targetValueList.Add(_3value);
 
         sourceValueList.Remove(_3value);
 
         // The third value is never removed from sourceValueList, unlike the first two.
-        int _2value = UnityEngine.Random.Range(_3value + 1, sourceValueList.Count);
+        int _2value = UnityEngine.Random.Range(_3value + 1, 11);
 
         targetValueList.Add(_2value);
 

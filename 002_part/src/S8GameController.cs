@@ -192,7 +192,8 @@ public class S8GameController : MonoBehaviour {
   				yield return 0; 
   				_i-=Time.deltaTime; 
  			} 
-			_lightSprite.SetActive(true);
+			// A third shell may have closed this one meanwhile; then its light stays off.
+			_lightSprite.SetActive(light.getStatue());
 		}
 		
  	} 
@@ -225,6 +226,9 @@ public class S8GameController : MonoBehaviour {
 		}else if((_lightList[0].name.Equals("red_bk_Sprite")&&_lightList[1].name.Equals("orienger_bk_Sprite"))
 			||(_lightList[1].name.Equals("red_bk_Sprite")&&_lightList[0].name.Equals("orienger_bk_Sprite"))){
 			_currentColorType=ColorType.red_orange;
+		}else if((_lightList[0].name.Equals("yellow_bk_Sprite")&&_lightList[1].name.Equals("orienger_bk_Sprite"))
+			||(_lightList[1].name.Equals("yellow_bk_Sprite")&&_lightList[0].name.Equals("orienger_bk_Sprite"))){
+			_currentColorType=ColorType.yellow_orange;
 		}else if((_lightList[0].name.Equals("red_bk_Sprite")&&_lightList[1].name.Equals("blue_bk_Sprite"))
 			||(_lightList[1].name.Equals("red_bk_Sprite")&&_lightList[0].name.Equals("blue_bk_Sprite"))){
 			_currentColorType=ColorType.red_blue;
@@ -365,8 +369,8 @@ public class S8GameController : MonoBehaviour {
 		_jellyAnimator=_jellyArray[1].GetComponent<tk2dSpriteAnimator>();
 		Debug.Log("curren color is :"+_currentColorType);
 		// Clip names must match the tk2d animation library exactly. Some mixes reuse another
-		// colour's clip: red_yellow plays the orange clip, red_blue plays purple, and yellow_blue
-		// plays green.
+		// colour's clip: red_yellow and yellow_orange play the orange clip, red_blue plays purple,
+		// and yellow_blue plays green.
 		switch(_currentColorType){
 			case ColorType.red:
 				_jellyAnimator.Play("red_jelly");
@@ -397,6 +401,9 @@ public class S8GameController : MonoBehaviour {
 				break;
 			case ColorType.red_orange:
 				_jellyAnimator.Play("red+orange_jelly");
+				break;
+			case ColorType.yellow_orange:
+				_jellyAnimator.Play("orienage_jelly");
 				break;
 			case ColorType.red_blue:
 				_jellyAnimator.Play("purple_jelly");

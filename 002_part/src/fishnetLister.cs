@@ -40,9 +40,6 @@ public class fishnetLister : MonoBehaviour
 
 		void OnTriggerEnter2D (Collider2D other)
 		{
-			
-    // Disables the fish's collider before any check, so a touched fish can't be hit again.
-    other.gameObject.GetComponent<BoxCollider2D>().enabled=false;
 				if (colliderCount > 0) {
 						return;
 				}
@@ -50,6 +47,8 @@ public class fishnetLister : MonoBehaviour
 				// isCollider stops further catches while a right fish is flying to its slot.
 				if (other.tag != "FishnetTag" && DountAnswer.isCollider == false) {
 						colliderCount++;
+						// Only the caught fish loses its collider, so it can't be hit again.
+						other.gameObject.GetComponent<BoxCollider2D>().enabled=false;
 						if (other.gameObject != null) {
 				
 								iTween.StopByName (other.gameObject, other.name);

@@ -320,12 +320,11 @@ public abstract class UITweener : MonoBehaviour
 		EventDelegate.Execute(onFinished);
 	}
 
-	/// <summary>Starts the tween again from its beginning.</summary>
+	/// <summary>Puts the tween back at its beginning; a finished (disabled) tween stays stopped.</summary>
 	public void ResetToBeginning()
 	{
 		mFactor = 0;
 		Sample(0);
-		enabled = true;
 	}
 }
 
