@@ -306,7 +306,7 @@ public class S2_GameController_New : MonoBehaviour
         targetValueList.Add(value);
 
         // Values removed here stay out of sourceValueList for every later round, because the list
-        // is filled only once in init.
+        // is filled only once in init; the draws below no longer read it.
         sourceValueList.Remove(value);
 
         // The lower bound value + 1 keeps the second value above the first, so the three targets
