@@ -52,8 +52,8 @@ public class ClickFishhook:UIDragDropItem
 						if (curRigidbody != null) {
 								curRigidbody.useGravity = false;
 						}
-						Vector3 touchPosition = this.transform.parent.TransformPoint (this.transform.localPosition);
-						curFishObject.transform.localPosition = curFishObject.transform.parent.InverseTransformPoint (touchPosition);
+						Vector3 itemPosition = this.transform.parent.TransformPoint (this.transform.localPosition);
+						curFishObject.transform.localPosition = curFishObject.transform.parent.InverseTransformPoint (itemPosition);
 						Rigidbody body = curFishObject.AddComponent<Rigidbody> ();
 						body.useGravity = false;
 						// Clears NGUI's drag so the new fish, not the tray item, follows the

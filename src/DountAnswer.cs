@@ -55,12 +55,12 @@ public class DountAnswer : MonoBehaviour
 		public int getRandomQuestion ()
 		{
 				int index = Random.Range (0, questionList.Count);
-				int row = questionList [index];
+				int question = questionList [index];
 				questionList.RemoveAt (index);
-				// Question numbers start at 1, so clip index is row - 1 (question 3 plays
+				// Question numbers start at 1, so clip index is question - 1 (question 3 plays
 				// audioList[2]).
-				this.transform.GetComponent<AudioSource> ().clip = audioList [row - 1];
+				this.transform.GetComponent<AudioSource> ().clip = audioList [question - 1];
 		   this.transform.GetComponent<AudioSource>().Play();
-		   return row;
+		   return question;
 		}
 }

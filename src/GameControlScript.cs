@@ -387,7 +387,7 @@ public class GameControlScript : MonoBehaviour {
 			AnimalList.RemoveAt(iAni5b);
 
 			// The counts 3, 2 and 1 produce A BBB A BB A B, nine slots ending at i = 8.
-			int six = 3;
+			int bRunLength = 3;
 			for (int i=0; i < 9; i++)
 			{
 				// Slots 0..4 climb and 5..8 fall, e.g. slot 6 gets height 2, giving y = 220; the
@@ -396,7 +396,7 @@ public class GameControlScript : MonoBehaviour {
 				GameObject tmpOb = NGUITools.AddChild(PanleObj, iAni5aOb);
 				tmpOb.transform.localPosition = new Vector3(-840 + i * 210, 20 + heightnum * 100, 0f);
 				questionObjList.Add(tmpOb);
-				for (int j=0; j < six; j++)
+				for (int j=0; j < bRunLength; j++)
 				{
 					i++;
 					heightnum = i < 5 ? i:8-i;
@@ -404,7 +404,7 @@ public class GameControlScript : MonoBehaviour {
 					tmpOb2.transform.localPosition = new Vector3(-840 + i * 210, 20 + heightnum * 100, 0f);
 					questionObjList.Add(tmpOb2);
 				}
-				six--;
+				bRunLength--;
 			}
 
 			//选项随机加入1、1、2
@@ -461,12 +461,12 @@ public class GameControlScript : MonoBehaviour {
 			GameObject iAni6bOb = AnimalList[iAni6b];
 			AnimalList.RemoveAt(iAni6b);
 
-			int six2 = 3;
+			int aRunLength = 3;
 			for (int i=0; i < 9; i++)
 			{
 				int heightnum = i < 5 ? i:8-i;
 				// Runs of A shrink 3, 2, 1, giving AAA B AA B A B.
-				for (int j=0; j < six2; j++)
+				for (int j=0; j < aRunLength; j++)
 				{
 					heightnum = i < 5 ? i:8-i;
 					GameObject tmpOb = NGUITools.AddChild(PanleObj, iAni6aOb);
@@ -474,7 +474,7 @@ public class GameControlScript : MonoBehaviour {
 					questionObjList.Add(tmpOb);
 					i++;
 				}
-				six2--;
+				aRunLength--;
 				heightnum = i < 5 ? i:8-i;
 				GameObject tmpOb2 = NGUITools.AddChild(PanleObj, iAni6bOb);
 				tmpOb2.transform.localPosition = new Vector3(-840 + i * 210, 20 + heightnum * 100, 0f);

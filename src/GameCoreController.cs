@@ -287,7 +287,7 @@ public class GameCoreController : MonoBehaviour {
 	/// <summary>
 	/// Shows the revealed fish for seven seconds before loading scene S2.
 	/// </summary>
-	IEnumerator MoveToRight() {
+	IEnumerator LoadS2AfterDelay() {
 		float timer = 7.0f;
 		while ( timer >= 0)
 		{
@@ -315,7 +315,7 @@ public class GameCoreController : MonoBehaviour {
 			circleShapeContainer.active = false;
 			handSprite.SetActive(false);
 			circle_fish_1.SetActive(true);
-			StartCoroutine(MoveToRight());
+			StartCoroutine(LoadS2AfterDelay());
 			break;
 		case SHAPETYPE.triangle:
 			triangleContainer.active = false;

@@ -53,17 +53,17 @@ public class InstanceFishes:MonoBehaviour
 				for (int i = 0; i < fishesNumber; i++) {
 						GameObject curentObj = NewFishGameobject [i];
 						iTween.StopByName (curentObj, curentObj.name);
-						float f = 1200f;
+						float exitX = 1200f;
 						// A fish facing y 0 swims left, so it leaves to the left (-1200),
 						// otherwise to the right.
 						if (curentObj.transform.localEulerAngles.y == 0f) {
-								f = -f;
+								exitX = -exitX;
 						}
 			   
 						float CurY = curentObj.transform.localPosition.y;
 						float CurZ = curentObj.transform.localPosition.z;
 						iTween.MoveTo (curentObj, iTween.Hash (new object[]{
-			"position",new Vector3(curentObj.transform.parent.TransformPoint(f,CurY,CurZ).x,curentObj.transform.position.y,curentObj.transform.position.z),
+			"position",new Vector3(curentObj.transform.parent.TransformPoint(exitX,CurY,CurZ).x,curentObj.transform.position.y,curentObj.transform.position.z),
 			"time",1f,
 			"easeType",iTween.EaseType.linear,
 			"loopType",iTween.LoopType.none
@@ -81,21 +81,21 @@ public class InstanceFishes:MonoBehaviour
 		public void resetFishes ()
 		{
 			  beginGameRandom ();
-				List<Vector3> newtonsTwo = GetRandomPositionLish (initPositions);
-				List<float> newtonsOne = new List<float> ();
+				List<Vector3> positions = GetRandomPositionLish (initPositions);
+				List<float> speeds = new List<float> ();
 				foreach (float item in fishMoveSpeed) {
-						newtonsOne.Add (item);
+						speeds.Add (item);
 				}
 
 				for (int i = 0; i < fishesNumber; i++) {
 						// Speeds are drawn without replacement, so fishMoveSpeed needs at least
 						// fishesNumber entries.
-						int index = Random.Range (0, newtonsOne.Count);
-						float frequency = newtonsOne [index];
-						newtonsOne.RemoveAt (index);
+						int index = Random.Range (0, speeds.Count);
+						float speed = speeds [index];
+						speeds.RemoveAt (index);
 						GameObject curentObj = NewFishGameobject [i];
 						//set fish Position
-						Vector3 v3 = newtonsTwo [i];
+						Vector3 v3 = positions [i];
 						curentObj.transform.localScale = new Vector3 (1, 1, 1);
 						curentObj.transform.localPosition = new Vector3 (v3.x, v3.y, v3.z);
 						if (v3.x < 0) {
@@ -111,8 +111,7 @@ public class InstanceFishes:MonoBehaviour
 						// keep a unique "fish" + i.
 						cursprite.name = "fish" + i;
 						UISpriteAnimation animation = curentObj.GetComponent<UISpriteAnimation> ();
-						int framesPerSecond = Random.Range (3, 5);
-						animation.framesPerSecond = framesPerSecond;
+						animation.framesPerSecond = Random.Range (3, 5);
 			   
 						// Adds a fresh collider each round.
 						BoxCollider2D collider2 = curentObj.AddComponent<BoxCollider2D> ();
@@ -120,7 +119,7 @@ public class InstanceFishes:MonoBehaviour
 						collider2.size = new Vector3 (30, 30);
 
 						curentObj.AddComponent<fishself> ();
-						fishMoveAnimation (cursprite, frequency);
+						fishMoveAnimation (cursprite, speed);
 						curentObj.GetComponent<UISprite> ().enabled = true;
 						// Re-enables shooting, which a right catch turns off.
 						InstanceFishnet.isCanTouch = true;
@@ -219,41 +218,41 @@ public class InstanceFishes:MonoBehaviour
 		/// </summary>
 		void fishMoveAnimation (UISprite curFish, float moveSpeed)
 		{
-				Hashtable hels = new Hashtable ();
-				hels.Add ("easeType", iTween.EaseType.linear);
-				hels.Add ("speed", moveSpeed);
+				Hashtable args = new Hashtable ();
+				args.Add ("easeType", iTween.EaseType.linear);
+				args.Add ("speed", moveSpeed);
 				float delay = 0;
 				// Only fish off centre get a random 0 to 2 second start delay.
 				if (curFish.transform.localPosition.x < 0 || curFish.transform.localPosition.x > 0) {
 						delay = Random.Range (0,3);
 				}
-				hels.Add ("delay", delay);
-				hels.Add ("loopType", "pingPong");
+				args.Add ("delay", delay);
+				args.Add ("loopType", "pingPong");
 				GameObject control = GameObject.Find ("Container_Fishes");
-				hels.Add ("oncomplete", "AnimationEndFish");
-				hels.Add ("oncompleteparams", curFish.name);
-				hels.Add ("oncompletetarget", control);
-				hels.Add ("onupdate", "AnimationUpdate");
-				hels.Add ("onupdatetarget", control);
-				hels.Add ("onupdateparams", true);
-				hels.Add ("name", curFish.name);
+				args.Add ("oncomplete", "AnimationEndFish");
+				args.Add ("oncompleteparams", curFish.name);
+				args.Add ("oncompletetarget", control);
+				args.Add ("onupdate", "AnimationUpdate");
+				args.Add ("onupdatetarget", control);
+				args.Add ("onupdateparams", true);
+				args.Add ("name", curFish.name);
 				// Target x is the mirror side in parent space, converted to world space for
 				// iTween.
 				Vector3 curV = new Vector3 (1200, curFish.transform.localPosition.y, curFish.transform.localPosition.z);
 				if (curFish.transform.localPosition.x < 0) {
-						hels.Add ("x", curFish.parent.transform.TransformPoint (curV).x);
+						args.Add ("x", curFish.parent.transform.TransformPoint (curV).x);
 				} else {
-						hels.Add ("x", curFish.parent.transform.TransformPoint (new Vector3 (-1200, curFish.transform.localPosition.y, curFish.transform.localPosition.z)).x);
+						args.Add ("x", curFish.parent.transform.TransformPoint (new Vector3 (-1200, curFish.transform.localPosition.y, curFish.transform.localPosition.z)).x);
 				}
 				if (curFish.transform.localPosition.x > 0) {
 						curFish.transform.localEulerAngles = new Vector3 (0, 0, 0);
 				} else {
 						curFish.transform.localEulerAngles = new Vector3 (0, 180, 0);
 				}
-				hels.Add ("y", curFish.transform.position.y);
-				hels.Add ("z", 0);
+				args.Add ("y", curFish.transform.position.y);
+				args.Add ("z", 0);
 				// Lookup by name; this relies on fish names being unique in the scene.
-				iTween.MoveTo (GameObject.Find (curFish.name), hels);
+				iTween.MoveTo (GameObject.Find (curFish.name), args);
 				
 		}
 
@@ -265,9 +264,9 @@ public class InstanceFishes:MonoBehaviour
 		/// <summary>
 		/// At each end of a pingPong leg, turns the fish to face its new direction.
 		/// </summary>
-		void AnimationEndFish (string f)
+		void AnimationEndFish (string fishName)
 		{
-				GameObject obj = GameObject.Find (f);
+				GameObject obj = GameObject.Find (fishName);
 				if (obj != null) {
 						if (obj.transform.localPosition.x > 0) {
 								obj.transform.localEulerAngles = new Vector3 (0, 0, 0);

@@ -105,26 +105,25 @@ public class InstanceFishnet:MonoBehaviour
 				} else {
 						netFrames = 5;
 				}
-				Hashtable hels = new Hashtable ();
-				hels.Add ("easeType", iTween.EaseType.linear);
-				hels.Add ("speed", netSpeed);
-				hels.Add ("delay", 0);
-				hels.Add ("loopType", iTween.LoopType.none);
+				Hashtable args = new Hashtable ();
+				args.Add ("easeType", iTween.EaseType.linear);
+				args.Add ("speed", netSpeed);
+				args.Add ("delay", 0);
+				args.Add ("loopType", iTween.LoopType.none);
 				// fishnetLister on the net receives AnimationEnd when it reaches the tap point.
-				hels.Add ("oncomplete", "AnimationEnd");
-				hels.Add ("oncompleteparams", sprite.name);
-				hels.Add ("oncompletetarget", curObj);
-				hels.Add ("x", touchPosition.x);
-				hels.Add ("y", touchPosition.y);
-				hels.Add ("z", 0);
+				args.Add ("oncomplete", "AnimationEnd");
+				args.Add ("oncompleteparams", sprite.name);
+				args.Add ("oncompletetarget", curObj);
+				args.Add ("x", touchPosition.x);
+				args.Add ("y", touchPosition.y);
+				args.Add ("z", 0);
 				addFishnetAnimationFrames (curObj);
-				iTween.MoveTo (curObj, hels);
+				iTween.MoveTo (curObj, args);
 		}
 
 		void addFishnetAnimationFrames (GameObject curentObj)
 		{
 				UISpriteAnimation animation = curentObj.GetComponent<UISpriteAnimation> ();
-				int framesPerSecond = netFrames;
-				animation.framesPerSecond = framesPerSecond;
+				animation.framesPerSecond = netFrames;
 		}
 }

@@ -56,11 +56,11 @@ public class PaoEntity : MonoBehaviour {
 	}
 
 	IEnumerator DaylyUpdate(GameObject _obj) {
-		float daytime = 3.0f;
-		while ( daytime > 0)
+		float delayTime = 3.0f;
+		while ( delayTime > 0)
 		{
 			yield  return 0;
-			daytime -= Time.deltaTime;
+			delayTime -= Time.deltaTime;
 		}
 		gameObject.transform.localScale += new Vector3(0.01f,0.01f,0);
 		growing = false;

@@ -48,11 +48,11 @@ public class PaoObject : MonoBehaviour {
 	}
 
 	IEnumerator DaylyUpdate(GameObject _obj) {
-		float daytime = 0.5f;
-		while (daytime > 0)
+		float delayTime = 0.5f;
+		while (delayTime > 0)
 		{
 			yield  return 0;
-			daytime -= Time.deltaTime;
+			delayTime -= Time.deltaTime;
 		}
 		gameObject.transform.localScale += new Vector3(0.01f,0.01f,0);
 		growing = false;

@@ -129,7 +129,7 @@ public class S2GameController : MonoBehaviour
     private void DoCreatePaos(GameObject obj,int count)
     {
         GameObject go = Instantiate(obj) as GameObject;
-        go.transform.parent = this.gameObject.transform as Transform;
+        go.transform.parent = this.gameObject.transform;
         go.transform.localScale = new Vector3(0.2f, 0.2f, 0);
         go.transform.localPosition = new Vector3(-977, -733, 0);
         PaoEntity paoEntity = go.GetComponent<PaoEntity>();
@@ -469,8 +469,7 @@ public class S2GameController : MonoBehaviour
 
     void RunAction()
     {
-        Haidan haidan = haidanList[0];
-        iTweenEvent _iTweenEvent = iTweenEvent.GetEvent(haidan.gameObject, "run_path_1");
+        iTweenEvent _iTweenEvent = iTweenEvent.GetEvent(haidanList[0].gameObject, "run_path_1");
         _iTweenEvent.Play();
     }
 
@@ -688,7 +687,7 @@ public class S2GameController : MonoBehaviour
         for (int i = 0; i < level; i++)
         {
             GameObject _gameObj = Instantiate(prefab_zhangyu) as GameObject;
-            _gameObj.transform.parent = this.gameObject.transform as Transform;
+            _gameObj.transform.parent = this.gameObject.transform;
             _gameObj.transform.localScale = Vector3.one;
             _gameObj.transform.localPosition = new Vector3(-977, -733, 0);
             NormalFish normalFish = _gameObj.GetComponent<NormalFish>();
@@ -725,7 +724,7 @@ public class S2GameController : MonoBehaviour
         for (int i = 0; i < level; i++)
         {
             GameObject _gameObj = Instantiate(prefab_zifish) as GameObject;
-            _gameObj.transform.parent = this.gameObject.transform as Transform;
+            _gameObj.transform.parent = this.gameObject.transform;
             _gameObj.transform.localScale = Vector3.one;
             _gameObj.transform.localPosition = new Vector3(-977, -733, 0);
             NormalFish normalFish = _gameObj.GetComponent<NormalFish>();

@@ -183,9 +183,9 @@ public class S2_GameController_New : MonoBehaviour
     {
         Debug.Log("OnEventListener");
 
-        GameObject ball_bubble_tissue = _object.transform.FindChild("AnimatedSprite0").gameObject;
+        GameObject bubbleSprite = _object.transform.FindChild("AnimatedSprite0").gameObject;
 
-        PaoObject _paoObject = ball_bubble_tissue.GetComponent<PaoObject>();
+        PaoObject _paoObject = bubbleSprite.GetComponent<PaoObject>();
 
         if (_paoObject.getBallCount() == currentAnswer)
         {
@@ -311,16 +311,16 @@ public class S2_GameController_New : MonoBehaviour
 
         // The lower bound value + 1 keeps the second value above the first, so the three targets
         // are distinct and stored in ascending order.
-        int _3value = UnityEngine.Random.Range(value + 1, 10);
+        int secondValue = UnityEngine.Random.Range(value + 1, 10);
 
-        targetValueList.Add(_3value);
+        targetValueList.Add(secondValue);
 
-        sourceValueList.Remove(_3value);
+        sourceValueList.Remove(secondValue);
 
         // The third value is never removed from sourceValueList, unlike the first two.
-        int _2value = UnityEngine.Random.Range(_3value + 1, 11);
+        int thirdValue = UnityEngine.Random.Range(secondValue + 1, 11);
 
-        targetValueList.Add(_2value);
+        targetValueList.Add(thirdValue);
 
     }
     /// <summary>
@@ -444,9 +444,9 @@ public class S2_GameController_New : MonoBehaviour
     private void CreatePaoWithCount(GameObject _object, int count)
     {
 
-        GameObject ball_bubble_tissue = _object.transform.FindChild("AnimatedSprite0").gameObject;
+        GameObject bubbleSprite = _object.transform.FindChild("AnimatedSprite0").gameObject;
 
-        PaoObject _paoObject = ball_bubble_tissue.GetComponent<PaoObject>();
+        PaoObject _paoObject = bubbleSprite.GetComponent<PaoObject>();
 
         _paoObject.setBallCount(count);
 
@@ -475,9 +475,7 @@ public class S2_GameController_New : MonoBehaviour
     {
         Hashtable _hashTable = new Hashtable();
 
-        Vector3 _initVector = new Vector3(positionX, y, 0);
-
-        _hashTable.Add("position", _initVector);
+        _hashTable.Add("position", new Vector3(positionX, y, 0));
 
         _hashTable.Add("looptype", iTween.LoopType.pingPong);
 
@@ -492,13 +490,13 @@ public class S2_GameController_New : MonoBehaviour
     }
 
 
-    private void AnimationEnd(string _object)
+    private void AnimationEnd(string bubbleTag)
     {
-        Debug.Log("AnimationEnd exe------------>" + _object);
+        Debug.Log("AnimationEnd exe------------>" + bubbleTag);
 
         // The bubble is found by its tag, which was passed in as the completion parameter, so each
         // moving bubble needs its own tag.
-        GameObject _objectValue = GameObject.FindGameObjectWithTag(_object);
+        GameObject _objectValue = GameObject.FindGameObjectWithTag(bubbleTag);
 
         BoxCollider collider = _objectValue.GetComponent<BoxCollider>();
 
@@ -526,11 +524,11 @@ public class S2_GameController_New : MonoBehaviour
     /// <summary>
     /// Generates the pao action config.
     /// </summary>
-    /// <param name="gameObject">Game object.</param>
+    /// <param name="bubble">The bubble to move.</param>
     /// <param name="time">Time.</param>
     /// <param name="speed">Speed.</param>
     /// <param name="path">Path.</param>
-    private void GeneratePaoActionConfig(GameObject gameObject, float time, float speed, Vector3[] path)
+    private void GeneratePaoActionConfig(GameObject bubble, float time, float speed, Vector3[] path)
     {
         Hashtable _hashTable = new Hashtable();
 
@@ -548,16 +546,16 @@ public class S2_GameController_New : MonoBehaviour
         // with this string.
         _hashTable.Add("oncomplete", "AnimationEnd");
 
-        _hashTable.Add("oncompleteparams", gameObject.tag);
+        _hashTable.Add("oncompleteparams", bubble.tag);
 
         _hashTable.Add("oncompletetarget", this.gameObject);
 
         // The collider is switched off for the whole move; only AnimationEnd turns it back on.
-        BoxCollider collider = gameObject.GetComponent<BoxCollider>();
+        BoxCollider collider = bubble.GetComponent<BoxCollider>();
 
         collider.enabled = false;
 
-        iTween.MoveTo(gameObject, _hashTable);
+        iTween.MoveTo(bubble, _hashTable);
 
     }
 

@@ -177,20 +177,20 @@ public class S8GameController : MonoBehaviour {
 		GameObject  _lightSprite=_object.gameObject.transform.FindChild("light_Sprite").gameObject;
 		if(light.getStatue()){
 			light.setStatue(false);
-			float _i=0.4f;
+			float _countTime=0.4f;
 			// Counts down by real frame time. At 60 fps, 0.4 s is about 24 frames.
-			while(_i>=0){ 
+			while(_countTime>=0){ 
   				yield return 0; 
-  				_i-=Time.deltaTime; 
+  				_countTime-=Time.deltaTime; 
  			} 
 			_lightSprite.SetActive(false);
 		}else{
 			light.setStatue(true);
 			_lightList.Add(_object);
-			float _i=0.4f;
-			while(_i>=0){ 
+			float _countTime=0.4f;
+			while(_countTime>=0){ 
   				yield return 0; 
-  				_i-=Time.deltaTime; 
+  				_countTime-=Time.deltaTime; 
  			} 
 			// A third shell may have closed this one meanwhile; then its light stays off.
 			_lightSprite.SetActive(light.getStatue());
@@ -202,10 +202,10 @@ public class S8GameController : MonoBehaviour {
 	/// colour appears half a second after the jelly hides.
 	/// </summary>
 	IEnumerator DalyChangeColor(float _time){ 
-		float _i=_time;
-		while(_i>=0){ 
+		float _countTime=_time;
+		while(_countTime>=0){ 
   				yield return 0; 
-  				_i-=Time.deltaTime; 
+  				_countTime-=Time.deltaTime; 
  		} 
 		_jellyArray[1].SetActive(true);
  	} 

@@ -255,9 +255,9 @@ public class S8_GameController : MonoBehaviour {
     /// <summary>
     /// Waits roughly _time seconds in frame steps, then plays the named jelly clip.
     /// </summary>
-    IEnumerator DalyAction(float _time , string name)
+    IEnumerator DalyAction(float _time , string clipName)
     {
-        Debug.Log(name);
+        Debug.Log(clipName);
         float _countTime = _time;
         // Counts down by frame time, so the wait ends on the first frame after the time is used
         // up.
@@ -266,7 +266,7 @@ public class S8_GameController : MonoBehaviour {
             yield return 0;
             _countTime -= Time.deltaTime;
         }
-        _jellyAnimator.Play(name);
+        _jellyAnimator.Play(clipName);
 
     }
     //--检测当前  是 可能  色彩。

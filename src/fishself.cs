@@ -23,19 +23,19 @@ public class fishself:MonoBehaviour
 		/// </summary>
 		public void rightAnswerFishEnter ()
 		{
-				Hashtable hels = new Hashtable ();
-				hels.Add ("easeType", iTween.EaseType.linear);
-				hels.Add ("time", 0.5f);
-				hels.Add ("delay", .5f);
-				hels.Add ("loopType", iTween.LoopType.none);
+				Hashtable args = new Hashtable ();
+				args.Add ("easeType", iTween.EaseType.linear);
+				args.Add ("time", 0.5f);
+				args.Add ("delay", .5f);
+				args.Add ("loopType", iTween.LoopType.none);
 				GameObject control = GameObject.Find ("Answer_Container");
 				answerScript = control.GetComponent<DountAnswer> ();
 				// Count was already incremented, so the first catch uses slot 0.
 				Vector3 pos = answerScript.AnswerList [answerScript.getRightAnswersCount() - 1].transform.position;
-				hels.Add ("x", pos.x);
-				hels.Add ("y", pos.y);
-				hels.Add ("z", pos.z);
-				iTween.MoveTo (this.transform.gameObject, hels);
+				args.Add ("x", pos.x);
+				args.Add ("y", pos.y);
+				args.Add ("z", pos.z);
+				iTween.MoveTo (this.transform.gameObject, args);
 				iTween.ScaleTo (this.transform.gameObject, iTween.Hash ("scale", new Vector3 (0.5f, 0.5f, 0.5f), "time", 0.5f, "delay", 0.5f));
 				// One second covers the 0.5 s delay plus the 0.5 s tween.
 				Invoke ("AnimationMoveEnd", 1.0f);
