@@ -49,7 +49,7 @@ public class InventoryTests : SceneTest
 	/// <summary>The rect in screen pixels.</summary>
 	static void AssertRect(float x, float y, float width, float height, Rect rect)
 	{
-		Assert.Equal(new[] { x, y, width, height }, new[] { rect.x * 1920, rect.y * 1280, rect.width * 1920, rect.height * 1280 }, (a, b) => System.Math.Abs(a - b) < 0.01f);
+		Assert.Equal(new[] { x, y, width, height }, new[] { rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height }, (a, b) => System.Math.Abs(a - b) < 0.01f);
 	}
 
 	[Fact]
@@ -62,6 +62,6 @@ public class InventoryTests : SceneTest
 		Find("TopLeft").transform.localPosition = new Vector3(-400, 520, 0);
 		Engine.Frame();
 		AssertRect(560, 440, 1000, 720, cam.rect);
-		Assert.Equal(720f / 1280, cam.orthographicSize, 4);
+		Assert.Equal(720f / Screen.height, cam.orthographicSize, 4);
 	}
 }

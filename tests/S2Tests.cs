@@ -8,7 +8,7 @@ public class S2Tests : SceneTest
 	public void OnlyTheBubbleWithTheTargetCountStartsTheCurtainAndLoadsOrderScene()
 	{
 		string[] names = { "paopaoSprite", "midPaoSprite", "rightPaoSprite" };
-		int[][] kinds = { new[] { 4, 9, 7 }, new[] { 10, 6 }, new[] { 5, 8 } };
+		int[][] counts = { new[] { 4, 9, 7 }, new[] { 10, 6 }, new[] { 5, 8 } };
 		GameObject right = null;
 		// Any of the three bubbles may hold the target: load until the right-hand one does.
 		for (int seed = 0; right == null || right.name != "rightPaoSprite"; seed++)
@@ -24,7 +24,7 @@ public class S2Tests : SceneTest
 			{
 				GameObject pao = Find(names[i]);
 				int count = pao.GetComponent<PaoEntity>().GetFishCount();
-				Assert.Contains(count, kinds[i]);
+				Assert.Contains(count, counts[i]);
 				Assert.Equal(count + 1, pao.transform.childCount);
 				if (count == target) right = pao;
 			}

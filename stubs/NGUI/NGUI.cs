@@ -272,8 +272,7 @@ public class UIDragDropItem : MonoBehaviour
 	protected virtual void OnDrag(Vector2 delta)
 	{
 		if (mTouchID == int.MinValue) return;
-		Camera cam = Camera.main;
-		Vector3 world = cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
+		Vector3 world = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
 		transform.position = new Vector3(world.x, world.y, transform.position.z);
 	}
 

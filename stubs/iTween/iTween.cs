@@ -117,7 +117,7 @@ public class iTween : MonoBehaviour
 
 	Vector3 Along(float t)
 	{
-		float total = Length(), wanted = total * t;
+		float wanted = Length() * t;
 		for (int i = 1; i < points.Length; i++)
 		{
 			float leg = Vector3.Distance(points[i - 1], points[i]);
